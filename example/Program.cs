@@ -15,8 +15,7 @@ while ((line = Console.ReadLine()) != null)
         GameObject.Find("GameLoser")?.GetComponent<GameRestart>().PlayAgain();
     else
     {
-        int frames = 1;
-        if (int.TryParse(words[^1], out frames)) words.RemoveAt(words.Count - 1);
+        if (int.TryParse(words[^1], out int frames)) words.RemoveAt(words.Count - 1);
         Input.held.Clear();
         foreach (var word in words)
         {
