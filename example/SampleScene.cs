@@ -5,15 +5,8 @@ public static class SampleScene
 {
     public static void Build()
     {
-        var playerShot = Box("PlayerShot", "Untagged", 0, 0, 0.2f, 0.4f, true);
-        playerShot.AddComponent<Rigidbody2D>().gravityScale = 0;
-        playerShot.AddComponent<attack_damage>();
-        playerShot.SetActive(false);
-
-        var enemyShot = Box("EnemyShot", "Untagged", 0, 0, 0.2f, 0.4f, true);
-        enemyShot.AddComponent<Rigidbody2D>().gravityScale = 0;
-        enemyShot.AddComponent<attack_damage_enemy>();
-        enemyShot.SetActive(false);
+        var playerShot = Shot<attack_damage>("PlayerShot");
+        var enemyShot = Shot<attack_damage_enemy>("EnemyShot");
 
         var enemy = Box("Enemy", "Enemy", 0, 0, 1, 1, false);
         Stats(enemy, 2, 1, 2, 1.5f);
@@ -41,6 +34,16 @@ public static class SampleScene
         loser.AddComponent<GameRestart>();
         loser.SetActive(false);
         Box("Bottom", "Untagged", 0, -6, 40, 1, true).AddComponent<GameLose>().GameLoser = loser;
+    }
+
+    // A shot prefab: an inactive trigger that flies straight, carrying its damage script.
+    static GameObject Shot<T>(string name) where T : MonoBehaviour, new()
+    {
+        var shot = Box(name, "Untagged", 0, 0, 0.2f, 0.4f, true);
+        shot.AddComponent<Rigidbody2D>().gravityScale = 0;
+        shot.AddComponent<T>();
+        shot.SetActive(false);
+        return shot;
     }
 
     static GameObject Box(string name, string tag, float x, float y, float width, float height, bool isTrigger)

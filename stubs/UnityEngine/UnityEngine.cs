@@ -194,7 +194,7 @@ namespace UnityEngine
 
         static void Touch(Collider2D self, Collider2D other)
         {
-            foreach (var script in self.gameObject.components.OfType<MonoBehaviour>().ToList())
+            foreach (var script in self.gameObject.components.OfType<MonoBehaviour>())
                 if (self.isTrigger || other.isTrigger) Call(script, "OnTriggerEnter2D", other);
                 else Call(script, "OnCollisionEnter2D", new Collision2D { gameObject = other.gameObject });
         }
