@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class Player : MonoBehaviour
 {
-    private Engine_Stats injury_stats;
+    private Engine_Stats stats;
     private float speed;
     // Start is called before the first frame update
     void Start()
     {
-        injury_stats = gameObject.GetComponent<Engine_Stats>();
-        speed = injury_stats.base_speed;
+        stats = gameObject.GetComponent<Engine_Stats>();
+        speed = stats.base_speed;
     }
 
     // Update is called once per frame

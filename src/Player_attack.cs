@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Player_attack : MonoBehaviour
 {
-    private Engine_Stats player_attack;
+    private Engine_Stats stats;
     public GameObject projectile_;
     public bool can_atack = true;
     float cooldown;
     // Start is called before the first frame update
     void Start()
     {
-        player_attack = GetComponent<Engine_Stats>();
+        stats = GetComponent<Engine_Stats>();
     }
 
     // Update is called once per frame
@@ -26,7 +26,7 @@ public class Player_attack : MonoBehaviour
         {
             GameObject hit = Instantiate(projectile_, transform.position, Quaternion.identity);
             // The projectile prefab must carry attack_damage and a Rigidbody2D, or this throws.
-            hit.GetComponent<attack_damage>().damage = player_attack.attack_damage;
+            hit.GetComponent<attack_damage>().damage = stats.attack_damage;
             hit.GetComponent<Rigidbody2D>().AddForce(Vector2.up*5f , ForceMode2D.Impulse);
             cooldown = 0;
             can_atack = false;
@@ -36,7 +36,7 @@ public class Player_attack : MonoBehaviour
     {
         // The timer only advances while locked; once it reaches attack_coldown the next frame
         // re-enables firing.
-        if(cooldown < player_attack.attack_coldown&& !can_atack)
+        if(cooldown < stats.attack_coldown&& !can_atack)
         {
             cooldown += Time.deltaTime;
         }

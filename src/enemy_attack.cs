@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class enemy_attack : MonoBehaviour
 {
-    private Engine_Stats Attacks_stats;
+    private Engine_Stats stats;
     public GameObject projectile_;
     float cooldown;
     bool can_attack = true;
     // Start is called before the first frame update
     void Start()
     {
-        Attacks_stats = gameObject.GetComponent<Engine_Stats>();
+        stats = gameObject.GetComponent<Engine_Stats>();
     }
 
     // Update is called once per frame
@@ -27,7 +27,7 @@ public class enemy_attack : MonoBehaviour
             GameObject hit = Instantiate(projectile_, transform.position, Quaternion.identity);
             // The projectile prefab must carry attack_damage_enemy and a Rigidbody2D, or this line
             // throws.
-            hit.GetComponent<attack_damage_enemy>().damage = Attacks_stats.attack_damage;
+            hit.GetComponent<attack_damage_enemy>().damage = stats.attack_damage;
             hit.GetComponent<Rigidbody2D>().AddForce(Vector2.down * 5f, ForceMode2D.Impulse);
             cooldown = 0;
             can_attack = false;
@@ -36,7 +36,7 @@ public class enemy_attack : MonoBehaviour
     private void Cooldown()
     {
         // The timer only runs while locked; once it reaches attack_coldown the next frame unlocks.
-        if (cooldown < Attacks_stats.attack_coldown && !can_attack)
+        if (cooldown < stats.attack_coldown && !can_attack)
         {
             cooldown += Time.deltaTime;
         }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class enemy_movement : MonoBehaviour
 {
-    private Engine_Stats injury_stats;
+    private Engine_Stats stats;
     /// <summary>
     /// True means moving left, false means moving right.
     /// </summary>
@@ -20,8 +20,8 @@ public class enemy_movement : MonoBehaviour
         {
             x = false;
         }
-            injury_stats = gameObject.GetComponent<Engine_Stats>();
-        speed = injury_stats.base_speed;
+            stats = gameObject.GetComponent<Engine_Stats>();
+        speed = stats.base_speed;
     }
 
     // Update is called once per frame
