@@ -24,10 +24,10 @@ public class Player_attack : MonoBehaviour
         // Fires while Space is held, limited only by the cooldown, not on each key press.
         if (Input.GetKey(KeyCode.Space) && can_atack == true)
         {
-            GameObject hit = Instantiate(projectile_, transform.position, Quaternion.identity);
+            GameObject shot = Instantiate(projectile_, transform.position, Quaternion.identity);
             // The projectile prefab must carry attack_damage and a Rigidbody2D, or this throws.
-            hit.GetComponent<attack_damage>().damage = stats.attack_damage;
-            hit.GetComponent<Rigidbody2D>().AddForce(Vector2.up*5f , ForceMode2D.Impulse);
+            shot.GetComponent<attack_damage>().damage = stats.attack_damage;
+            shot.GetComponent<Rigidbody2D>().AddForce(Vector2.up*5f , ForceMode2D.Impulse);
             cooldown = 0;
             can_atack = false;
         }

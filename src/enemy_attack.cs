@@ -24,11 +24,11 @@ public class enemy_attack : MonoBehaviour
         {
             // Fires on the first frame, since can_attack starts true, then once per attack_coldown
             // seconds.
-            GameObject hit = Instantiate(projectile_, transform.position, Quaternion.identity);
+            GameObject shot = Instantiate(projectile_, transform.position, Quaternion.identity);
             // The projectile prefab must carry attack_damage_enemy and a Rigidbody2D, or this line
             // throws.
-            hit.GetComponent<attack_damage_enemy>().damage = stats.attack_damage;
-            hit.GetComponent<Rigidbody2D>().AddForce(Vector2.down * 5f, ForceMode2D.Impulse);
+            shot.GetComponent<attack_damage_enemy>().damage = stats.attack_damage;
+            shot.GetComponent<Rigidbody2D>().AddForce(Vector2.down * 5f, ForceMode2D.Impulse);
             cooldown = 0;
             can_attack = false;
         }
