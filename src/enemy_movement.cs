@@ -6,7 +6,7 @@ public class enemy_movement : MonoBehaviour
     /// <summary>
     /// True means moving left, false means moving right.
     /// </summary>
-    bool x;
+    bool moving_left;
     private float speed;
     // Start is called before the first frame update
     void Start()
@@ -14,11 +14,11 @@ public class enemy_movement : MonoBehaviour
         // Random.Range with ints excludes the upper bound, so this is a fair coin between 0 and 1.
         if(Random.Range(0,2)==1)
         {
-            x = true;
+            moving_left = true;
         }
         else
         {
-            x = false;
+            moving_left = false;
         }
             stats = gameObject.GetComponent<Engine_Stats>();
         speed = stats.base_speed;
@@ -32,13 +32,13 @@ public class enemy_movement : MonoBehaviour
 
     private void movement()
     {
-        if (x)
+        if (moving_left)
         {
             // Moves the transform directly rather than through physics, so walls only redirect via
             // the collision callback below.
             transform.position += new Vector3(-speed * Time.deltaTime, 0, 0);
         }
-        if (!x)
+        if (!moving_left)
         {
             transform.position += new Vector3(speed * Time.deltaTime, 0, 0);
         }
@@ -48,11 +48,11 @@ public class enemy_movement : MonoBehaviour
         // Tag checks are case sensitive, so "Wall" and "wall2" must match the scene tags exactly.
         if (collision.gameObject.tag == "Wall")
         {
-            x = false;
+            moving_left = false;
         }
         if (collision.gameObject.tag == "wall2")
         {
-            x = true;
+            moving_left = true;
         }
     }
 
