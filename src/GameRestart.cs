@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class GameRestart : MonoBehaviour
 {
-    GameObject restart;
     // Start is called before the first frame update
     void Start()
     {

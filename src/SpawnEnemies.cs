@@ -6,7 +6,6 @@ public class SpawnEnemies : MonoBehaviour
     float cooldown_;
     float cooldown1;
     public float cooldown2;
-    bool spawn = false;
     // Start is called before the first frame update
     void Start()
     {
